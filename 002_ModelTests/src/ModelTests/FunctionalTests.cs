@@ -50,7 +50,7 @@ namespace ModelTests
         }
 
 		[DataTestMethod]
-        [DataRow(".\\Forms\\e4473FormContinuation.pdf", "e4473FormContinuation-filled.pdf")]
+        [DataRow("Forms/e4473FormContinuation.pdf", "e4473FormContinuation-filled.pdf")]
         public void TestFillForm4473ContinuationModel( string inputFilePath, string outputFileName)
         {
             LoadPdfFile(inputFilePath);
@@ -72,7 +72,7 @@ namespace ModelTests
 
 
         [DataTestMethod]
-        [DataRow(".\\Forms\\e4473Form.pdf", "e4473Form-filled.pdf")]
+        [DataRow("Forms/e4473Form.pdf", "e4473Form-filled.pdf")]
         public void TestFillForm4473Model(string inputFilePath, string outputFileName)
         {
             LoadPdfFile(inputFilePath);
@@ -203,7 +203,7 @@ namespace ModelTests
 
 
         [DataTestMethod]
-        [DataRow(".\\Forms\\eForm3310.4.pdf", "eForm3310.4-filled.pdf")]
+        [DataRow("Forms/eForm3310.4.pdf", "eForm3310.4-filled.pdf")]
         public void TestFillForm3310_4Model(string inputFilePath, string outputFileName)
         {
 
@@ -251,7 +251,7 @@ namespace ModelTests
         }
 
         [DataTestMethod]
-        [DataRow(".\\Forms\\eForm3310.12.pdf", "eForm3310.12-filled.pdf")]
+        [DataRow("Forms/eForm3310.12.pdf", "eForm3310.12-filled.pdf")]
         public void TestFillForm3310_12Model(string inputFilePath, string outputFileName)
         {
 
