@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -193,7 +194,7 @@ namespace ModelTests
             return JsonSerializer.Deserialize<string[]>(await response.Content.ReadAsStringAsync());
         }
 
-        private static System.Collections.Generic.Dictionary<string, string> ReadFields(string pdfPath)
+        private static Dictionary<string, string> ReadFields(string pdfPath)
         {
             var reader = new PdfReader(pdfPath);
             try
