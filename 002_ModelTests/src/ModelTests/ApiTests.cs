@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -23,6 +24,7 @@ namespace ModelTests
     {
         private const string Page1 = "topmostSubform[0].Page1[0].";
         private const string Page2 = "topmostSubform[0].Page2[0].";
+        private const string Page3 = "topmostSubform[0].Page3[0].";
 
         // firearms of the example, by index
         private const int Pistol = 0, Revolver = 1, Rifle = 2, SecondRifle = 3, Shotgun = 4;
@@ -47,9 +49,15 @@ namespace ModelTests
         [TestMethod]
         public async Task Form4473AloneCarriesTheSubmission()
         {
-            var paths = await PostAsync(Submission("VA", Pistol, Rifle, Shotgun));
+            var submission = Submission("VA", Pistol, Rifle, Shotgun);
+            var console = Console.Out;
+            var log = new StringWriter();
+            Console.SetOut(log);
+            var paths = await PostAsync(submission);
+            Console.SetOut(console);
 
             Assert.AreEqual(1, paths.Length);
+            Assert.IsFalse(log.ToString().Contains((string)submission["certificationViewModel"]["certificationSignature"]), "the signature stays out of the log");
             var fields = ReadFields(paths[0]);
             Assert.AreEqual("Doe", fields[Page1 + "TextField2[0]"]);
             Assert.AreEqual("Glock", fields[Page1 + "TextField19[0]"]);
@@ -150,14 +158,47 @@ namespace ModelTests
             questions["isForSaleOrDispostion"] = "No Response Required";
             questions["isAlienAdmittedUnderNonimmigrantVisa"] = "";
             questions["isAlienThatFallsWithinExceptions"] = null;
+            questions["isUnderIndictmentForFelony"] = "";
+            questions["isIllegalAlien"] = null;
 
             var fields = ReadFields((await PostAsync(submission))[0]);
 
-            foreach (var box in new[] { Page1 + "#field[52]", Page1 + "#field[53]", Page1 + "#field[61]", Page1 + "#field[62]",
+            foreach (var box in new[] { Page1 + "#field[52]", Page1 + "#field[53]", Page1 + "#field[61]", Page1 + "#field[62]", Page1 + "#field[63]", Page1 + "#field[64]", Page2 + "#field[10]", Page2 + "#field[11]",
                 Page2 + "#field[48]", Page2 + "#field[49]", Page2 + "#field[12]", Page2 + "#field[13]", Page2 + "#field[14]", Page2 + "#field[15]" })
             {
                 Assert.AreEqual("Off", fields[box], box);
             }
+        }
+
+        [DataTestMethod]
+        [DataRow("certificationViewModel", Page2 + "TextField27[0]", "")]
+        [DataRow("transferorSellerInformationViewModel", Page3 + "TextField20[0]", "")]
+        [DataRow("transferorSellerVerificationViewModel/nicsCheck/nicsOrStateAgencyResponse", Page2 + "CheckBox2[2]", "Off")]
+        public async Task SectionsNotGivenYetLeaveTheirFieldsBlank(string section, string field, string expected)
+        {
+            var submission = Submission("VA", Pistol);
+            var names = section.Split('/');
+            names.SkipLast(1).Aggregate(submission, (node, name) => node[name]).AsObject().Remove(names.Last());
+
+            var fields = ReadFields((await PostAsync(submission))[0]);
+
+            Assert.AreEqual(expected, fields[field]);
+            Assert.AreEqual("TX1234567", fields[Page2 + "TextField12[3]"]);
+        }
+
+        [TestMethod]
+        public async Task TwoSubmissionsInOneSecondKeepTheirOwnForms()
+        {
+            var first = Submission("VA", Pistol);
+            var second = Submission("VA", Pistol);
+            second["transfereeBuyerInformationViewModel"]["buyerLastName"] = "Roe";
+            while (DateTime.UtcNow.Millisecond > 500) await Task.Delay(10);  // both requests in the same second
+
+            var firstPath = (await PostAsync(first))[0];
+            var secondPath = (await PostAsync(second))[0];
+
+            Assert.AreEqual("Doe", ReadFields(firstPath)[Page1 + "TextField2[0]"]);
+            Assert.AreEqual("Roe", ReadFields(secondPath)[Page1 + "TextField2[0]"]);
         }
 
         [DataTestMethod]

@@ -306,6 +306,7 @@ namespace ModelTests
             catch (Exception ex)
             {
                 System.Console.WriteLine("Error opening pdf: " + ex.Message);
+                Assert.Fail("Unable to open PDF file: {0} - {1}", filePath, ex.Message);
             }
         }
 

@@ -84,7 +84,7 @@ namespace BRIVALIN.e4473Form.BackendAPI.Models {
         private void SetFileIO() {
             var binPath = AppDomain.CurrentDomain.BaseDirectory;
             var formPath = Path.Combine(binPath, "Forms", "e4473FormContinuation.pdf");
-            var outputPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "e4473 Continuation Form" + DateTime.UtcNow.ToString("yyyy-MM-dd HH-mm-ss") + ".pdf");
+            var outputPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "e4473 Continuation Form" + DateTime.UtcNow.ToString("yyyy-MM-dd HH-mm-ss") + " " + Guid.NewGuid().ToString("N") + ".pdf");
 
             BaseFileStream = new FileStream(formPath, FileMode.Open);
             OutputFilePath = outputPath;

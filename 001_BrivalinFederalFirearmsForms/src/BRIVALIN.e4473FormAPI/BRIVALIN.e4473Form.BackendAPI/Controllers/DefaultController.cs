@@ -22,8 +22,8 @@ namespace BRIVALIN.e4473Form.BackendAPI.Controllers
 
             Form4473EntriesModel form4473Entries = new Form4473EntriesModel();
             string retFileName = form4473Entries.MakeForm4(form4473DTO);
-            Console.Write("form4473DTO.CertificationViewModel.CertificationSignature:+++++++++++++++++++++++++++++++" + form4473DTO.CertificationViewModel.CertificationSignature);
-            Console.Write("form4473DTO.CertifySignature:" + form4473DTO.CertifySignature);
+            Console.Write("form4473DTO.CertificationViewModel.CertificationSignature:+++++++++++++++++++++++++++++++" + (string.IsNullOrEmpty(form4473DTO.CertificationViewModel?.CertificationSignature) ? "none" : "given"));
+            Console.Write("form4473DTO.CertifySignature:" + (string.IsNullOrEmpty(form4473DTO.CertifySignature) ? "none" : "given"));
             result.Add(retFileName);
             if (form4473Entries.FirearmsTotal > 3)
             {

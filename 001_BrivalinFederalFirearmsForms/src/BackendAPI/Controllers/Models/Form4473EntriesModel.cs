@@ -122,15 +122,15 @@ namespace BRIVALIN.e4473Form.BackendAPI.Models
             CertificationViewModel certificationInfo = form4473DTO.CertificationViewModel;
 
             Console.WriteLine("form4473Data.CertificationInfo:-------------" + certificationInfo?.ToString());
-            Console.WriteLine("form4473Data.CertificationSignature:-------------" + certificationInfo.CertificationSignature);
+            Console.WriteLine("form4473Data.CertificationSignature:-------------" + (string.IsNullOrEmpty(certificationInfo?.CertificationSignature) ? "none" : "given"));
 
             // make sure the signature is not null
-            if(certificationInfo.CertificationSignature != null) form4473Data.CertificationSignature = certificationInfo.CertificationSignature;
+            if(certificationInfo?.CertificationSignature != null) form4473Data.CertificationSignature = certificationInfo.CertificationSignature;
 
 
             // make sure that the values returned are non-null and update our model
-            Console.WriteLine("certificationInfo.CertificationInfoData: " + certificationInfo.CertificationInfoData?.ToString());
-            if ( (certificationInfo.CertificationInfoData != null) && (certificationInfo.CertificationInfoData.DateOfCertificationDay != null) )
+            Console.WriteLine("certificationInfo.CertificationInfoData: " + certificationInfo?.CertificationInfoData?.ToString());
+            if ( (certificationInfo?.CertificationInfoData != null) && (certificationInfo.CertificationInfoData.DateOfCertificationDay != null) )
             {
                 Console.WriteLine("certificationInfo.CertificationInfoData.DateOfCertificationDay: " + certificationInfo.CertificationInfoData.DateOfCertificationDay);
                 form4473Data.CertificationDateDay = certificationInfo.CertificationInfoData.DateOfCertificationDay;
@@ -140,12 +140,12 @@ namespace BRIVALIN.e4473Form.BackendAPI.Models
                 Console.WriteLine("certificationInfo.CertificationInfoData.DateOfCertificationDay is null! ");
             }
 
-            if ( (certificationInfo.CertificationInfoData != null) && (certificationInfo.CertificationInfoData.DateOfCertificationMonth != null) )
+            if ( (certificationInfo?.CertificationInfoData != null) && (certificationInfo.CertificationInfoData.DateOfCertificationMonth != null) )
             {
                 form4473Data.CertificationDateMonth = certificationInfo.CertificationInfoData.DateOfCertificationMonth;
             }
 
-            if ( (certificationInfo.CertificationInfoData != null) && (certificationInfo.CertificationInfoData.DateOfCertificationYear != null) )
+            if ( (certificationInfo?.CertificationInfoData != null) && (certificationInfo.CertificationInfoData.DateOfCertificationYear != null) )
             {
                 form4473Data.CertificationDateYear = certificationInfo.CertificationInfoData.DateOfCertificationYear;
             }
@@ -278,37 +278,37 @@ namespace BRIVALIN.e4473Form.BackendAPI.Models
             }
 
             form4473Data.Is_21b_True = IsNonResponseRequired(buyerQuestionnaireInfo.IsForSaleForCrime) ? false : ConvertYesNoToBool(buyerQuestionnaireInfo.IsForSaleForCrime);
-            form4473Data.Is_21b_False = IsNonResponseRequired(buyerQuestionnaireInfo.IsForSaleForCrime) ? false : !ConvertYesNoToBool(buyerQuestionnaireInfo.IsForSaleForCrime);
+            form4473Data.Is_21b_False = IsNonResponseRequired(buyerQuestionnaireInfo.IsForSaleForCrime) ? false : !string.IsNullOrEmpty(buyerQuestionnaireInfo.IsForSaleForCrime) && !ConvertYesNoToBool(buyerQuestionnaireInfo.IsForSaleForCrime);
 
             form4473Data.Is_21c_True = ConvertYesNoToBool(buyerQuestionnaireInfo.IsUnderIndictmentForFelony);
-            form4473Data.Is_21c_False = !ConvertYesNoToBool(buyerQuestionnaireInfo.IsUnderIndictmentForFelony);
+            form4473Data.Is_21c_False = !string.IsNullOrEmpty(buyerQuestionnaireInfo.IsUnderIndictmentForFelony) && !ConvertYesNoToBool(buyerQuestionnaireInfo.IsUnderIndictmentForFelony);
 
             form4473Data.Is_21d_True = ConvertYesNoToBool(buyerQuestionnaireInfo.IsConvictedForFelonyEvenUnderShorterSentence);
-            form4473Data.Is_21d_False = !ConvertYesNoToBool(buyerQuestionnaireInfo.IsConvictedForFelonyEvenUnderShorterSentence);
+            form4473Data.Is_21d_False = !string.IsNullOrEmpty(buyerQuestionnaireInfo.IsConvictedForFelonyEvenUnderShorterSentence) && !ConvertYesNoToBool(buyerQuestionnaireInfo.IsConvictedForFelonyEvenUnderShorterSentence);
 
             form4473Data.Is_21e_True = ConvertYesNoToBool(buyerQuestionnaireInfo.IsFugitiveFromJustice);
-            form4473Data.Is_21e_False = !ConvertYesNoToBool(buyerQuestionnaireInfo.IsFugitiveFromJustice);
+            form4473Data.Is_21e_False = !string.IsNullOrEmpty(buyerQuestionnaireInfo.IsFugitiveFromJustice) && !ConvertYesNoToBool(buyerQuestionnaireInfo.IsFugitiveFromJustice);
 
             form4473Data.Is_21f_True = ConvertYesNoToBool(buyerQuestionnaireInfo.IsUnlawfulUserOfControlledSubstance);
-            form4473Data.Is_21f_False = !ConvertYesNoToBool(buyerQuestionnaireInfo.IsUnlawfulUserOfControlledSubstance);
+            form4473Data.Is_21f_False = !string.IsNullOrEmpty(buyerQuestionnaireInfo.IsUnlawfulUserOfControlledSubstance) && !ConvertYesNoToBool(buyerQuestionnaireInfo.IsUnlawfulUserOfControlledSubstance);
 
             form4473Data.Is_21g_True = ConvertYesNoToBool(buyerQuestionnaireInfo.IsAdjundicatedAsMentalDefective);
-            form4473Data.Is_21g_False = !ConvertYesNoToBool(buyerQuestionnaireInfo.IsAdjundicatedAsMentalDefective);
+            form4473Data.Is_21g_False = !string.IsNullOrEmpty(buyerQuestionnaireInfo.IsAdjundicatedAsMentalDefective) && !ConvertYesNoToBool(buyerQuestionnaireInfo.IsAdjundicatedAsMentalDefective);
 
             form4473Data.Is_21h_True = ConvertYesNoToBool(buyerQuestionnaireInfo.IsDishonorableDischargedFromArmedForces);
-            form4473Data.Is_21h_False = !ConvertYesNoToBool(buyerQuestionnaireInfo.IsDishonorableDischargedFromArmedForces);
+            form4473Data.Is_21h_False = !string.IsNullOrEmpty(buyerQuestionnaireInfo.IsDishonorableDischargedFromArmedForces) && !ConvertYesNoToBool(buyerQuestionnaireInfo.IsDishonorableDischargedFromArmedForces);
 
             form4473Data.Is_21i_True = ConvertYesNoToBool(buyerQuestionnaireInfo.IsSubjectToAntiHarassmentOrder);
-            form4473Data.Is_21i_False = !ConvertYesNoToBool(buyerQuestionnaireInfo.IsSubjectToAntiHarassmentOrder);
+            form4473Data.Is_21i_False = !string.IsNullOrEmpty(buyerQuestionnaireInfo.IsSubjectToAntiHarassmentOrder) && !ConvertYesNoToBool(buyerQuestionnaireInfo.IsSubjectToAntiHarassmentOrder);
 
             form4473Data.Is_21j_True = ConvertYesNoToBool(buyerQuestionnaireInfo.IsConvictedOfDomesticViolence);
-            form4473Data.Is_21j_False = !ConvertYesNoToBool(buyerQuestionnaireInfo.IsConvictedOfDomesticViolence);
+            form4473Data.Is_21j_False = !string.IsNullOrEmpty(buyerQuestionnaireInfo.IsConvictedOfDomesticViolence) && !ConvertYesNoToBool(buyerQuestionnaireInfo.IsConvictedOfDomesticViolence);
 
             form4473Data.Is_21k_True = ConvertYesNoToBool(buyerQuestionnaireInfo.IsUSCitizenshipRenounced);
-            form4473Data.Is_21k_False = !ConvertYesNoToBool(buyerQuestionnaireInfo.IsUSCitizenshipRenounced);
+            form4473Data.Is_21k_False = !string.IsNullOrEmpty(buyerQuestionnaireInfo.IsUSCitizenshipRenounced) && !ConvertYesNoToBool(buyerQuestionnaireInfo.IsUSCitizenshipRenounced);
 
             form4473Data.Is_21l_True = ConvertYesNoToBool(buyerQuestionnaireInfo.IsIllegalAlien);
-            form4473Data.Is_21l_False = !ConvertYesNoToBool(buyerQuestionnaireInfo.IsIllegalAlien);
+            form4473Data.Is_21l_False = !string.IsNullOrEmpty(buyerQuestionnaireInfo.IsIllegalAlien) && !ConvertYesNoToBool(buyerQuestionnaireInfo.IsIllegalAlien);
 
             if (!string.IsNullOrEmpty(buyerQuestionnaireInfo.IsAlienAdmittedUnderNonimmigrantVisa))
             {
@@ -323,7 +323,7 @@ namespace BRIVALIN.e4473Form.BackendAPI.Models
             }
 
             form4473Data.Is_21n_True = IsNonResponseRequired(buyerQuestionnaireInfo.IsForSaleOrDispostion) ? false : ConvertYesNoToBool(buyerQuestionnaireInfo.IsForSaleOrDispostion);
-            form4473Data.Is_21n_False = IsNonResponseRequired(buyerQuestionnaireInfo.IsForSaleOrDispostion) ? false : !ConvertYesNoToBool(buyerQuestionnaireInfo.IsForSaleOrDispostion);
+            form4473Data.Is_21n_False = IsNonResponseRequired(buyerQuestionnaireInfo.IsForSaleOrDispostion) ? false : !string.IsNullOrEmpty(buyerQuestionnaireInfo.IsForSaleOrDispostion) && !ConvertYesNoToBool(buyerQuestionnaireInfo.IsForSaleOrDispostion);
 
             //      22. Verification (assorted fields)
             if (sellerVerificationInfo != null)
@@ -386,7 +386,7 @@ namespace BRIVALIN.e4473Form.BackendAPI.Models
 
                 Console.WriteLine("Before if............ sellerVerificationInfo.NicsCheck.NicsOrStateAgencyResponse:" + sellerVerificationInfo.NicsCheck.NicsOrStateAgencyResponse);
 
-                if (sellerVerificationInfo.NicsCheck.NicsOrStateAgencyResponse.Equals("Proceed"))
+                if (sellerVerificationInfo.NicsCheck.NicsOrStateAgencyResponse == "Proceed")
                 {
                     Console.WriteLine("within Proceed, sellerVerificationInfo.NicsCheck.NicsOrStateAgencyResponse:" + sellerVerificationInfo.NicsCheck.NicsOrStateAgencyResponse);
 
@@ -395,7 +395,7 @@ namespace BRIVALIN.e4473Form.BackendAPI.Models
                     form4473Data.IsNicsOrStateAgencyResponseCancelled = false;
                     form4473Data.IsNicsOrStateAgencyResponseDelayed = false;
                 }
-                else if (sellerVerificationInfo.NicsCheck.NicsOrStateAgencyResponse.Equals("Denied"))
+                else if (sellerVerificationInfo.NicsCheck.NicsOrStateAgencyResponse == "Denied")
                 {
                     Console.WriteLine("within Denied, sellerVerificationInfo.NicsCheck.NicsOrStateAgencyResponse:" + sellerVerificationInfo.NicsCheck.NicsOrStateAgencyResponse);
                     form4473Data.IsNicsOrStateAgencyResponseProceed = false;
@@ -403,7 +403,7 @@ namespace BRIVALIN.e4473Form.BackendAPI.Models
                     form4473Data.IsNicsOrStateAgencyResponseCancelled = false;
                     form4473Data.IsNicsOrStateAgencyResponseDelayed = false;
                 }
-                else if (sellerVerificationInfo.NicsCheck.NicsOrStateAgencyResponse.Equals("Cancelled"))
+                else if (sellerVerificationInfo.NicsCheck.NicsOrStateAgencyResponse == "Cancelled")
                 {
                     Console.WriteLine("within cancelled, sellerVerificationInfo.NicsCheck.NicsOrStateAgencyResponse:" + sellerVerificationInfo.NicsCheck.NicsOrStateAgencyResponse);
                     form4473Data.IsNicsOrStateAgencyResponseProceed = false;
@@ -411,7 +411,7 @@ namespace BRIVALIN.e4473Form.BackendAPI.Models
                     form4473Data.IsNicsOrStateAgencyResponseCancelled = true;
                     form4473Data.IsNicsOrStateAgencyResponseDelayed = false;
                 }
-                else if (sellerVerificationInfo.NicsCheck.NicsOrStateAgencyResponse.Equals("Delayed"))
+                else if (sellerVerificationInfo.NicsCheck.NicsOrStateAgencyResponse == "Delayed")
                 {
                     Console.WriteLine("within delayed, sellerVerificationInfo.NicsCheck.NicsOrStateAgencyResponse:" + sellerVerificationInfo.NicsCheck.NicsOrStateAgencyResponse);
                     form4473Data.IsNicsOrStateAgencyResponseProceed = false;
@@ -430,20 +430,23 @@ namespace BRIVALIN.e4473Form.BackendAPI.Models
                     form4473Data.NoNicsCheckRequiredBecauseValidPermitStateIssuancePermitNumber = sellerVerificationInfo.NicIssuance.PermitNumber;
                 }
 
-                // for use by licensee is a single string right now
-                form4473Data.ForUseByLicensee = sellerInfo.ForUseByLicensee ?? "";
-                form4473Data.SellerCorpNameAddressAndFederalFirearmLicNumber = $"{sellerInfo.TradeCorporateName}{Environment.NewLine}{sellerInfo.AddressStreetLineOne}";
-
-                if (!string.IsNullOrEmpty(sellerInfo.AddressStreetLineTwo))
+                if (sellerInfo != null)
                 {
-                    form4473Data.SellerCorpNameAddressAndFederalFirearmLicNumber += Environment.NewLine;
-                    form4473Data.SellerCorpNameAddressAndFederalFirearmLicNumber += sellerInfo.AddressStreetLineTwo;
+                    // for use by licensee is a single string right now
+                    form4473Data.ForUseByLicensee = sellerInfo.ForUseByLicensee ?? "";
+                    form4473Data.SellerCorpNameAddressAndFederalFirearmLicNumber = $"{sellerInfo.TradeCorporateName}{Environment.NewLine}{sellerInfo.AddressStreetLineOne}";
+
+                    if (!string.IsNullOrEmpty(sellerInfo.AddressStreetLineTwo))
+                    {
+                        form4473Data.SellerCorpNameAddressAndFederalFirearmLicNumber += Environment.NewLine;
+                        form4473Data.SellerCorpNameAddressAndFederalFirearmLicNumber += sellerInfo.AddressStreetLineTwo;
+                    }
+
+                    form4473Data.SellerCorpNameAddressAndFederalFirearmLicNumber += ($"{Environment.NewLine}{sellerInfo.AddressCity}, {sellerInfo.AddressState}  {sellerInfo.AddressZipCode}" +
+                        $"{Environment.NewLine}{sellerInfo.FederalFirearmsLicenseNumber}");
+
+                    form4473Data.SellerFullName = sellerInfo.TransferorSellerName ?? "";
                 }
-
-                form4473Data.SellerCorpNameAddressAndFederalFirearmLicNumber += ($"{Environment.NewLine}{sellerInfo.AddressCity}, {sellerInfo.AddressState}  {sellerInfo.AddressZipCode}" +
-                    $"{Environment.NewLine}{sellerInfo.FederalFirearmsLicenseNumber}");
-
-                form4473Data.SellerFullName = sellerInfo.TransferorSellerName ?? "";
             }
         }
 
@@ -482,7 +485,7 @@ namespace BRIVALIN.e4473Form.BackendAPI.Models
             // output file
             OutputFilePath = System.IO.Path.Combine(
                         Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create),
-                        "e4473 Form" + DateTime.UtcNow.ToString("yyyy-MM-dd HH-mm-ss") + ".pdf"
+                        "e4473 Form" + DateTime.UtcNow.ToString("yyyy-MM-dd HH-mm-ss") + " " + Guid.NewGuid().ToString("N") + ".pdf"
                     );
         }
 

@@ -295,7 +295,7 @@ namespace BRIVALIN.e4473Form.BackendAPI.Models
                     Environment.SpecialFolder.LocalApplicationData,
                     Environment.SpecialFolderOption.Create),
                 "e3310_4 Form" +
-                DateTime.UtcNow.ToString("yyyy-MM-dd HH-mm-ss") + ".pdf");
+                DateTime.UtcNow.ToString("yyyy-MM-dd HH-mm-ss") + " " + Guid.NewGuid().ToString("N") + ".pdf");
         }
     }
 }
