@@ -163,7 +163,8 @@ namespace ModelTests
 
             var fields = ReadFields((await PostAsync(submission))[0]);
 
-            foreach (var box in new[] { Page1 + "#field[52]", Page1 + "#field[53]", Page1 + "#field[61]", Page1 + "#field[62]", Page1 + "#field[63]", Page1 + "#field[64]", Page2 + "#field[10]", Page2 + "#field[11]",
+            foreach (var box in new[] { Page1 + "#field[52]", Page1 + "#field[53]", Page1 + "#field[61]", Page1 + "#field[62]",
+                Page1 + "#field[63]", Page1 + "#field[64]", Page2 + "#field[10]", Page2 + "#field[11]",
                 Page2 + "#field[48]", Page2 + "#field[49]", Page2 + "#field[12]", Page2 + "#field[13]", Page2 + "#field[14]", Page2 + "#field[15]" })
             {
                 Assert.AreEqual("Off", fields[box], box);
