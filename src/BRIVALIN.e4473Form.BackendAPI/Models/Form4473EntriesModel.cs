@@ -9,7 +9,7 @@ namespace BRIVALIN.e4473Form.BackendAPI.Models
 {
     public class Form4473EntriesModel
     {
-        private BRIVALIN.e4473Form.Data.Models.Form4473Model form4473Data;  // populated by GatherFormDataFromViewModel()
+        private Form4473Model form4473Data;  // populated by GatherFormDataFromViewModel()
 
         private const int FirearmsFormStartIndex = 1;  // Form has #1, #2 etc. while firearms array is zero-based. So start Firearms[FirearmsFormStartindex]
 
