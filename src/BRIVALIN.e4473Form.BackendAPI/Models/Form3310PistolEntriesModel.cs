@@ -138,9 +138,8 @@ namespace BRIVALIN.e4473Form.BackendAPI.Models
             var transferorSeller = form4473DTO.TransferorSellerInformationViewModel;
             var transferorSellerVerification = form4473DTO.TransferorSellerVerificationViewModel;
 
-            var success = false;
             //If there is no transfer Seller's Information, we cant do anything so quit.
-            if (transferorSeller == null) return success;
+            if (transferorSeller == null) return false;
 
             // Section A
             form3310_4Data.FederalFirearmsLicNumber = transferorSeller.FederalFirearmsLicenseNumber;
@@ -245,7 +244,7 @@ namespace BRIVALIN.e4473Form.BackendAPI.Models
 
             form3310_4Data.IdentificationNumber = transferorSellerVerification.Identification.NumberOnId;
             form3310_4Data.TypeOfIdentification = transferorSellerVerification.Identification.TypeOfId;
-            form3310_4Data.IdentificationState = transferorSellerVerification.Identification.IssuingAuthority; ;
+            form3310_4Data.IdentificationState = transferorSellerVerification.Identification.IssuingAuthority;
 
             form3310_4Data.DateOfBirth = transfereeBuyer.BuyerDOB;
 
@@ -264,8 +263,7 @@ namespace BRIVALIN.e4473Form.BackendAPI.Models
             form3310_4Data.NameOfEmployeeFillingOutForm =
                 transferorSeller.TransferorSellerName;
 
-            success = true;
-            return success;
+            return true;
         }
 
         public string MakeForm4(Form4473ViewSubmissionModel form4473DTO)

@@ -67,9 +67,7 @@ namespace BRIVALIN.e4473Form.BackendAPI.Models {
             var seller = form4473DTO.TransferorSellerInformationViewModel;
             var verifications = form4473DTO.TransferorSellerVerificationViewModel;
 
-            bool result = false;
-
-            if (seller == null) return result;
+            if (seller == null) return false;
 
             form3310_12Data.FederalFirearmsLicNumber = seller.FederalFirearmsLicenseNumber;
 
@@ -150,8 +148,7 @@ namespace BRIVALIN.e4473Form.BackendAPI.Models {
 
             form3310_12Data.NameOfEmployeeFillingOutForm = seller.TransferorSellerName;
 
-            result = true;
-            return result;
+            return true;
         }
 
         public string MakeForm4(ViewModels.Form4473ViewSubmissionModel form4473DTO) {
