@@ -234,13 +234,12 @@ namespace ModelTests
             form.FirearmsTransferAdditionalInformation = "None";
             form.NameOfEmployeeFillingOutForm = "Joe P Blow";
             form.DateEmployeeFilledOutForm = DateTime.Now.ToShortDateString();
-            Form3310_4Model formFilled = form;
 
             try
             {
                 service = new PdfService(fsInPdf, outputFileName);
-                Form3310_4Model.TestFillAllFields(formFilled);
-                formFilled.FillPdf(service, typeof(Form3310_4Model));
+                Form3310_4Model.TestFillAllFields(form);
+                form.FillPdf(service, typeof(Form3310_4Model));
                 service.exposePDF();
                 Assert.IsTrue(true);
             }
@@ -279,13 +278,12 @@ namespace ModelTests
             form.FirearmsTransferAdditionalInformation = "None";
             form.NameOfEmployeeFillingOutForm = "Joe P Blow";
             form.DateOfFormCompletion = DateTime.Now.ToShortDateString();
-            Form3310_12Model formFilled = form;
 
             try
             {
                 service = new PdfService(fsInPdf, outputFileName);
-                Form3310_12Model.TestFillAllFields(formFilled);
-                formFilled.FillPdf(service, typeof(Form3310_12Model));
+                Form3310_12Model.TestFillAllFields(form);
+                form.FillPdf(service, typeof(Form3310_12Model));
                 service.exposePDF();
                 Assert.IsTrue(true);
             }
