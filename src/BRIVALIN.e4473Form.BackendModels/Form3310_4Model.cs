@@ -392,8 +392,8 @@ namespace BRIVALIN.e4473Form.Data.Models
                 
                 .ForEach(pi =>
                    {
-                       var firearmName = pi.Name.Substring(nameof(Data.FirearmType).Length);
-                       var index = int.Parse(firearmName);
+                       var firearmTypeStr = pi.Name.Substring(nameof(Data.FirearmType).Length);
+                       var index = int.Parse(firearmTypeStr);
 
                        if (index >= offset && index < testData.Length + offset)
                        {
@@ -422,10 +422,10 @@ namespace BRIVALIN.e4473Form.Data.Models
                 .ForEach(pi =>
                 {
                     
-                    var firearmSerialNumber =
+                    var firearmSerialNumberStr =
                         pi.Name.Substring(nameof(Data.FirearmSerialNumber).Length); // One-based-index
-                    Console.Write("FirearmSerialNumber:"+firearmSerialNumber);
-                    var index = int.Parse(firearmSerialNumber);
+                    Console.Write("FirearmSerialNumber:"+firearmSerialNumberStr);
+                    var index = int.Parse(firearmSerialNumberStr);
 
                     if (index >= offset && index < testData.Length + offset)
                     {
